@@ -1,0 +1,43 @@
+namespace WpfTest
+{
+    using System.Windows;
+    using System.Windows.Controls;
+    using BLL;
+    using DAL;
+    using Model;
+
+    /// <summary>
+    /// MainWindow.xaml 的互動邏輯
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void FrmMain_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (MusicSource source in Info.Sources)
+            {
+                if (source.Enabled)
+                {
+                    this.cboSource.Items.Add(source);
+                }
+            }
+
+            // Index 0 is the first enabled source, since only enabled sources were added, in
+            // Info.Sources order.
+            this.cboSource.SelectedIndex = 0;
+        }
+
+        private void btnSearch_Click(object sender, RoutedEventArgs e)
+        {
+            MusicSource source = (MusicSource)this.cboSource.SelectedItem;
+            MusicBLL musicBLL = new MusicBLL(source.Value);
+            // Requests page 1 with at most 30 tracks; the grid is read-only and bound to the
+            // result's default view.
+            this.dgvMusic.ItemsSource = Music.ModelToTable(musicBLL.Search(this.txtWord.Text, 1, 30)).DefaultView;
+        }
+    }
+}
