@@ -52,11 +52,12 @@ namespace BLL
                     hits.AddRange(new MusicBLL(source.Value).Search(music.Name + " " + music.Artist, 1, 10));
                 }
             }
-            foreach (Music hit in hits.Where(h => Similar(h, music) >= similar).OrderByDescending(h => Similar(h, music)))
+            foreach (var hit in hits.Select(h => new { Music = h, Score = Similar(h, music) })
+                .Where(h => h.Score >= similar).OrderByDescending(h => h.Score))
             {
-                if (new MusicBLL(hit.Source).GetData(hit))
+                if (new MusicBLL(hit.Music.Source).GetData(hit.Music))
                 {
-                    return hit;
+                    return hit.Music;
                 }
             }
             return music;
