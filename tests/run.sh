@@ -39,6 +39,7 @@ grep -q 'Location: /WEB/detail.aspx' $tmp/head; ok "demo: detail"
 r=$(detail tencent | tr -d "\r\n\t")
 grep -q '<audio src="http[^"]*id=2001".*<option value="\[00:03.00\]la la">la la</option><option value="\[00:12.50\]moon on the water">.*\[00:20.00\]' <<<"$r"; ok "detail: audio and lyric lines in time order"
 grep -q '<audio src="[^"]*source=tencent' < <(detail netease); ok "detail: not playable shows the other copy"
+curl -s -D - -o /dev/null $B/WEB/detail.aspx | grep -q 'Location: /WEB/demo.aspx'; ok "detail: no song chosen goes back to demo"
 
 rm -r $tmp
 echo "$pass passed, $fail failed"

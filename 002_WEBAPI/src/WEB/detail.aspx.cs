@@ -23,6 +23,11 @@ namespace WEB
             if (!IsPostBack)
             {
                 Music temp = Session["temp"] as Music;
+                if (temp == null)
+                {
+                    Response.Redirect("demo.aspx");
+                    return;
+                }
 
                 MusicBLL bll = new MusicBLL(temp.Source);
                 bool result = bll.GetData(temp);
