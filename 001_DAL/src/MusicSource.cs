@@ -55,7 +55,7 @@ namespace DAL
         /// <summary>
         /// 是否支持读取网络文件
         /// </summary>
-        public bool SuppwotWeb
+        public bool SupportWeb
         {
             get { return _web; }
             set { _web = value; }
@@ -78,7 +78,7 @@ namespace DAL
         public MusicSource() { }
 
         /// <summary>
-        /// Flag arguments map in order: en to Enabled, local to SupportLocal, web to SuppwotWeb,
+        /// Flag arguments map in order: en to Enabled, local to SupportLocal, web to SupportWeb,
         /// need to NeedInternet.
         /// </summary>
         public MusicSource(string name, string value,
@@ -88,7 +88,7 @@ namespace DAL
             Value = value;
             Enabled = en;
             SupportLocal = local;
-            SuppwotWeb = web;
+            SupportWeb = web;
             NeedInternet = need;
         }
 

@@ -50,7 +50,7 @@ namespace WEB
             {
                 if (item.Enabled)
                 {
-                    cboSource.Items.Add(new ListItem(item.DisplayName, item.Value, item.SuppwotWeb));
+                    cboSource.Items.Add(new ListItem(item.DisplayName, item.Value, item.SupportWeb));
                 }
             }
             if (cboSource.Items.Count > 0)
