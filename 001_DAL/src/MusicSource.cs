@@ -73,13 +73,12 @@ namespace DAL
         }
 
         /// <summary>
-        /// Leaves both strings null and every flag false until the properties are assigned.
+        /// 创建空音源
         /// </summary>
         public MusicSource() { }
 
         /// <summary>
-        /// Flag arguments map in order: en to Enabled, local to SupportLocal, web to SupportWeb,
-        /// need to NeedInternet.
+        /// 按名称、链接与各标志创建音源
         /// </summary>
         public MusicSource(string name, string value,
             bool en, bool local, bool web, bool need)
@@ -93,8 +92,7 @@ namespace DAL
         }
 
         /// <summary>
-        /// Lists show this object by what this returns, so an instance made with the parameterless
-        /// constructor returns null until DisplayName is set.
+        /// 列表中显示的音源名称
         /// </summary>
         public override string ToString()
         {

@@ -26,8 +26,6 @@ namespace WpfTest
                 }
             }
 
-            // Index 0 is the first enabled source, since only enabled sources were added, in
-            // Info.Sources order.
             this.cboSource.SelectedIndex = 0;
         }
 
@@ -35,8 +33,6 @@ namespace WpfTest
         {
             MusicSource source = (MusicSource)this.cboSource.SelectedItem;
             MusicBLL musicBLL = new MusicBLL(source.Value);
-            // Requests page 1 with at most 30 tracks; the grid is read-only and bound to the
-            // result's default view.
             this.dgvMusic.ItemsSource = Music.ModelToTable(musicBLL.Search(this.txtWord.Text, 1, 30)).DefaultView;
         }
     }
