@@ -30,8 +30,7 @@ namespace WEB
                 }
 
                 MusicBLL bll = new MusicBLL(temp.Source);
-                bool result = bll.GetData(temp);
-                if (result == false)
+                if (!bll.GetData(temp))
                 {
                     temp = bll.ReSearch(temp, 0.75);
                 }

@@ -12,11 +12,8 @@ namespace WEBAPI
             VersionInfo info = new VersionInfo();
 
             info.UIVersion = new Version("1.0.0.4");
-            System.Reflection.Assembly dal = System.Reflection.Assembly.Load("DAL");
-            System.Reflection.AssemblyName dalName = dal.GetName();
-            
             info.Time =new DateTime(2020,12,15);
-            info.DALVersion = dalName.Version;
+            info.DALVersion = System.Reflection.Assembly.Load("DAL").GetName().Version;
             info.Description = "更换序列化格式为json\r\n" +
                 "本次更新完毕将清空播放列表\r\n"+
                 "建议更新,否则无法使用在线解析\r\n"+
